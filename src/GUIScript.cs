@@ -9,8 +9,7 @@ public class GUIScript : MonoBehaviour{
 
 	// Use this for initialization
 	void Start () {
-		GameObject globalScripts = GameObject.Find ("globalScripts");
-		modelPunteggioGlobale = globalScripts.GetComponent<ModelPunteggioGlobale> ();
+		modelPunteggioGlobale = GameObject.FindGameObjectWithTag ("scriptToPreservare").GetComponent<ModelPunteggioGlobale> ();
 		if (modelPunteggioGlobale == null) {
 			Debug.LogError("modelPunteggioGlobale null");
 		}
