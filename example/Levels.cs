@@ -86,7 +86,8 @@ public static class Levels {
 		Titoli(shot, "shotRace");
 		TsunamiObiettivoHandler tsunami = handlers.AddComponent<TsunamiObiettivoHandler>();
 		tsunami.platformPrefab = Prefab("platform", 4, 3);
-		// Spawned right of the view, the wave sweeps 40 units left in 2 s and comes back.
+		// Spawned right of the view and 24 tall, the wave covers the view's height from where it
+		// stands, sweeps 40 units left in 2 s and comes back.
 		tsunami.tsunamiPrefab = Prefab("tsunami", 4, 24);
 		TsnunamiMove onda = tsunami.tsunamiPrefab.AddComponent<TsnunamiMove>();
 		onda.animationSpeed = 4;
