@@ -236,7 +236,7 @@ public class GameHandler : MonoBehaviour {
 	}
 
 	public Obiettivo getObCorrente(){
-		return obiettivoHandlerCorrente.obiettivo;
+		return obiettivoHandlerCorrente != null ? obiettivoHandlerCorrente.obiettivo : null;
 	}
 	
 	public void setNuovoObiettivoHandler(){

@@ -79,7 +79,8 @@ public class Obiettivo{
 		punteggioVittoria = _punteggioVittoria;
 		punteggioPareggio = _punteggioPareggio;
 		punteggioSconfitta = _punteggioSconfitta;
-		// The two multipliers are never assigned, so they are always 0 whatever is passed.
+		moltiplicatoreVittoria = _moltiplicatoreVittoria;
+		moltiplicatoreSconfitta = _moltiplicatoreSconfitta;
 		cooldownMax = _cooldownMax;
 	}
 }

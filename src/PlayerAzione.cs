@@ -25,6 +25,9 @@ public class PlayerAzione : MonoBehaviour {
 	private Vector2 oldSpeed;
 	
 	private bool buttonPressed; 
+	/* premuto in un frame senza passo di fisica */
+	private bool firePremuto;
+	private bool passoFisico;
 
 	/* per animazione dash*/
 	private Vector2 oldSpeed2;
@@ -54,6 +57,9 @@ public class PlayerAzione : MonoBehaviour {
 		if(!Input.GetButtonDown ("Fire" + nome)){
 			buttonPressed = false;
 		}
+		// A press in a frame with no physics step is kept for the triggers of the next step.
+		firePremuto = !passoFisico && (firePremuto || Input.GetButtonDown ("Fire" + nome));
+		passoFisico = false;
 
 		/* codice per animazioni*/
 		if (faiTimer == true) {
@@ -90,11 +96,11 @@ public class PlayerAzione : MonoBehaviour {
 		
 		if (faiTimer2 == true) {
 			tempoAnimazione2 -= Time.deltaTime;
-			// Dash starts at newSpeed2 and drops by 2 per frame on both axes until x reaches the
-			// normal speed; e.g. 75 to 20 takes about 28 frames.
+			// Dash starts at newSpeed2 and drops by 2 per frame on both axes until it reaches the
+			// normal speed; e.g. 75 to 20 takes 28 frames. The speed is back to normal when the timer ends.
 			if (plMov.speed.x > oldSpeed2.x) {
 				//decrementa entrambe le velocità
-				plMov.speed = new Vector2 (plMov.speed.x - vDaTogliere2, plMov.speed.y - vDaTogliere2);
+				plMov.speed = new Vector2 (Mathf.Max (plMov.speed.x - vDaTogliere2, oldSpeed2.x), Mathf.Max (plMov.speed.y - vDaTogliere2, oldSpeed2.y));
 			}
 			
 		}
@@ -102,17 +108,22 @@ public class PlayerAzione : MonoBehaviour {
 		if (faiTimer2 == true && tempoAnimazione2 <= 0f) {
 			tempoAnimazione2 = T_ANIM_2;
 			faiTimer2 = false;
+			plMov.speed = oldSpeed2;
 			animator.SetBool(nome + Direzione.DashLeft,false);
 			animator.SetBool(nome + Direzione.DashRight,false);
 		}
 		
 	}
 
+	void FixedUpdate () {
+		passoFisico = true;
+	}
+
 	void OnTriggerStay2D(Collider2D collider){
 		Obiettivo currentOb = gmHandler.getObCorrente();
-		if (!buttonPressed && currentOb.id == Obiettivo.SHOT && 
+		if (!buttonPressed && currentOb != null && currentOb.id == Obiettivo.SHOT && 
 			collider.CompareTag ("coin") && 
-			Input.GetButtonDown ("Fire" + nome)) {
+			(Input.GetButtonDown ("Fire" + nome) || firePremuto)) {
 			buttonPressed = true;
 			plMov.speed = new Vector2(0f,0f);
 			faiTimer = true;

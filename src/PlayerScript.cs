@@ -31,8 +31,7 @@ public class PlayerScript : MonoBehaviour {
 	void Update () {
 		float inputX = Input.GetAxis("Horizontal" + nome);
 		float inputY = Input.GetAxis("Vertical"+ nome);
-		// Compares the movement component with the bool enabled, not its enabled state.
-		if (animator != null && gameObject.GetComponent<PlayerMovimentoScript> () == enabled) {
+		if (animator != null && gameObject.GetComponent<PlayerMovimentoScript> ().enabled) {
 			setAnimator(inputX,inputY);
 		}
 

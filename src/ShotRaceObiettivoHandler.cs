@@ -52,42 +52,24 @@ public class ShotRaceObiettivoHandler : AbstractObiettivoHandler {
 	}
 	
 	/// <summary>
-	/// A position is rejected if it lies within distanzaMinima of any character or coin on x alone
-	/// or on y alone, so it is rejected inside a whole cross-shaped band, not just a square. With
-	/// distanzaMinima 10, a point 3 units right of a character but 50 above is still rejected.
+	/// A position is rejected if it lies within distanzaMinima of any character or coin on both x
+	/// and y, inside a square around it. With distanzaMinima 10, a point 3 units right of a
+	/// character but 50 above is kept.
 	/// </summary>
 	public bool posizionaDistante(Vector3 posizione){
-		if(posizione.x < polpo.transform.position.x +distanzaMinima)
+		if(posizione.x < polpo.transform.position.x +distanzaMinima && posizione.x > polpo.transform.position.x - distanzaMinima)
 		{
-			if(posizione.x > polpo.transform.position.x - distanzaMinima)
+			if(posizione.y < polpo.transform.position.y +distanzaMinima && posizione.y > polpo.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
-		
-		if(posizione.y < polpo.transform.position.y +distanzaMinima)
+		if(posizione.x < trex.transform.position.x +distanzaMinima && posizione.x > trex.transform.position.x - distanzaMinima)
 		{
-			if(posizione.y > polpo.transform.position.y - distanzaMinima)
+			if(posizione.y < trex.transform.position.y +distanzaMinima && posizione.y > trex.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
-		if(posizione.x < trex.transform.position.x+distanzaMinima)
+		if(posizione.x < nonnina.transform.position.x +distanzaMinima && posizione.x > nonnina.transform.position.x - distanzaMinima)
 		{
-			if(posizione.x > trex.transform.position.x - distanzaMinima)
-				return false; //nel quadrato
-		}
-		
-		if(posizione.y < trex.transform.position.y +distanzaMinima)
-		{
-			if(posizione.y > trex.transform.position.y - distanzaMinima)
-				return false; //nel quadrato
-		}
-		if(posizione.x < nonnina.transform.position.x+distanzaMinima)
-		{
-			if(posizione.x > nonnina.transform.position.x - distanzaMinima)
-				return false; //nel quadrato
-		}
-		
-		if(posizione.y < nonnina.transform.position.y +distanzaMinima)
-		{
-			if(posizione.y > nonnina.transform.position.y - distanzaMinima)
+			if(posizione.y < nonnina.transform.position.y +distanzaMinima && posizione.y > nonnina.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
 		
@@ -96,15 +78,9 @@ public class ShotRaceObiettivoHandler : AbstractObiettivoHandler {
 			// Coins destroyed once collected stay in the list; reading their transform throws, and
 			// those entries are skipped.
 			try{
-				if(posizione.x < moneta.transform.position.x+distanzaMinima)
+				if(posizione.x < moneta.transform.position.x +distanzaMinima && posizione.x > moneta.transform.position.x - distanzaMinima)
 				{
-					if(posizione.x > moneta.transform.position.x - distanzaMinima)
-						return false; //nel quadrato
-				}
-				
-				if(posizione.y < moneta.transform.position.y +distanzaMinima)
-				{
-					if(posizione.y > moneta.transform.position.y - distanzaMinima)
+					if(posizione.y < moneta.transform.position.y +distanzaMinima && posizione.y > moneta.transform.position.y - distanzaMinima)
 						return false; //nel quadrato
 				}
 			}

@@ -10,8 +10,8 @@ public class SplashScreenGUI : MonoBehaviour{
 	
 	public void Start(){
 		// Viewport rect to screen pixels. OnGUI counts y from the top while viewport y counts from
-		// the bottom, so vertical placement is flipped.
-		buttonULP = Camera.main.ViewportToScreenPoint(new Vector3(buttonCenterVP.x-buttonExtendsVP.x, buttonCenterVP.y-buttonExtendsVP.y ,0));
+		// the bottom, so the top edge is taken from 1.
+		buttonULP = Camera.main.ViewportToScreenPoint(new Vector3(buttonCenterVP.x-buttonExtendsVP.x, 1-buttonCenterVP.y-buttonExtendsVP.y ,0));
 		sizeP = new Vector2(Screen.width*2*buttonExtendsVP.x, Screen.height*2*buttonExtendsVP.y);
 	}
 	

@@ -9,9 +9,8 @@ public class TheWinnerIsGUI : MonoBehaviour{
 	private Vector2 sizeP;
 	
 	public void Start(){
-		// Same placement as the splash button, including the flipped y between viewport and GUI
-		// coordinates.
-		buttonULP = Camera.main.ViewportToScreenPoint(new Vector3(buttonCenterVP.x-buttonExtendsVP.x, buttonCenterVP.y-buttonExtendsVP.y ,0));
+		// Same placement as the splash button, with y turned from viewport to GUI coordinates.
+		buttonULP = Camera.main.ViewportToScreenPoint(new Vector3(buttonCenterVP.x-buttonExtendsVP.x, 1-buttonCenterVP.y-buttonExtendsVP.y ,0));
 		sizeP = new Vector2(Screen.width*2*buttonExtendsVP.x, Screen.height*2*buttonExtendsVP.y);
 	}
 	

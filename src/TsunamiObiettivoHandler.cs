@@ -85,89 +85,47 @@ public class TsunamiObiettivoHandler : AbstractObiettivoHandler {
 	
 	public bool posizionaDistante(Vector3 posizione){
 		
-		if(posizione.x < polpo.transform.position.x +distanzaMinima)
+		if(posizione.x < polpo.transform.position.x +distanzaMinima && posizione.x > polpo.transform.position.x - distanzaMinima)
 		{
-			if(posizione.x > polpo.transform.position.x - distanzaMinima)
+			if(posizione.y < polpo.transform.position.y +distanzaMinima && posizione.y > polpo.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
-		
-		if(posizione.y < polpo.transform.position.y +distanzaMinima)
+		if(posizione.x < trex.transform.position.x +distanzaMinima && posizione.x > trex.transform.position.x - distanzaMinima)
 		{
-			if(posizione.y > polpo.transform.position.y - distanzaMinima)
+			if(posizione.y < trex.transform.position.y +distanzaMinima && posizione.y > trex.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
-		if(posizione.x < trex.transform.position.x+distanzaMinima)
+		if(posizione.x < nonnina.transform.position.x +distanzaMinima && posizione.x > nonnina.transform.position.x - distanzaMinima)
 		{
-			if(posizione.x > trex.transform.position.x - distanzaMinima)
-				return false; //nel quadrato
-		}
-		
-		if(posizione.y < trex.transform.position.y +distanzaMinima)
-		{
-			if(posizione.y > trex.transform.position.y - distanzaMinima)
-				return false; //nel quadrato
-		}
-		if(posizione.x < nonnina.transform.position.x+distanzaMinima)
-		{
-			if(posizione.x > nonnina.transform.position.x - distanzaMinima)
-				return false; //nel quadrato
-		}
-		
-		if(posizione.y < nonnina.transform.position.y +distanzaMinima)
-		{
-			if(posizione.y > nonnina.transform.position.y - distanzaMinima)
+			if(posizione.y < nonnina.transform.position.y +distanzaMinima && posizione.y > nonnina.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
 		return true;
 	}
 	/// <summary>
-	/// Same cross-band test as posizionaDistante, also keeping clear of platform1, which must
+	/// Same square test as posizionaDistante, also keeping clear of platform1, which must
 	/// already exist.
 	/// </summary>
 	public bool posizionaDistanteConAltroSalvagente(Vector3 posizione){
 		
-		if(posizione.x < polpo.transform.position.x +distanzaMinima)
+		if(posizione.x < polpo.transform.position.x +distanzaMinima && posizione.x > polpo.transform.position.x - distanzaMinima)
 		{
-			if(posizione.x > polpo.transform.position.x - distanzaMinima)
+			if(posizione.y < polpo.transform.position.y +distanzaMinima && posizione.y > polpo.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
-		
-		if(posizione.y < polpo.transform.position.y +distanzaMinima)
+		if(posizione.x < trex.transform.position.x +distanzaMinima && posizione.x > trex.transform.position.x - distanzaMinima)
 		{
-			if(posizione.y > polpo.transform.position.y - distanzaMinima)
+			if(posizione.y < trex.transform.position.y +distanzaMinima && posizione.y > trex.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
-		if(posizione.x < trex.transform.position.x+distanzaMinima)
+		if(posizione.x < nonnina.transform.position.x +distanzaMinima && posizione.x > nonnina.transform.position.x - distanzaMinima)
 		{
-			if(posizione.x > trex.transform.position.x - distanzaMinima)
+			if(posizione.y < nonnina.transform.position.y +distanzaMinima && posizione.y > nonnina.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
-		
-		if(posizione.y < trex.transform.position.y +distanzaMinima)
+		if(posizione.x < platform1.transform.position.x +distanzaMinima && posizione.x > platform1.transform.position.x - distanzaMinima)
 		{
-			if(posizione.y > trex.transform.position.y - distanzaMinima)
-				return false; //nel quadrato
-		}
-		if(posizione.x < nonnina.transform.position.x+distanzaMinima)
-		{
-			if(posizione.x > nonnina.transform.position.x - distanzaMinima)
-				return false; //nel quadrato
-		}
-		
-		if(posizione.y < nonnina.transform.position.y +distanzaMinima)
-		{
-			if(posizione.y > nonnina.transform.position.y - distanzaMinima)
-				return false; //nel quadrato
-		}
-		if(posizione.x < platform1.transform.position.x+distanzaMinima)
-		{
-			if(posizione.x > platform1.transform.position.x - distanzaMinima)
-				return false; //nel quadrato
-		}
-		
-		if(posizione.y < platform1.transform.position.y +distanzaMinima)
-		{
-			if(posizione.y > platform1.transform.position.y - distanzaMinima)
+			if(posizione.y < platform1.transform.position.y +distanzaMinima && posizione.y > platform1.transform.position.y - distanzaMinima)
 				return false; //nel quadrato
 		}
 		return true;

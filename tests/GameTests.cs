@@ -51,14 +51,17 @@ public class GameTests {
 		return s == null ? null : s.name;
 	}
 
+	/// <summary>What a prints, logs included.</summary>
 	static string Printed(Action a){
-		TextWriter was = Console.Out;
+		TextWriter was = Console.Out, logs = Console.Error;
 		StringWriter w = new StringWriter();
 		Console.SetOut(w);
+		Console.SetError(w);
 		try {
 			a();
 		} finally {
 			Console.SetOut(was);
+			Console.SetError(logs);
 		}
 		return w.ToString();
 	}
@@ -121,9 +124,21 @@ public class GameTests {
 
 	[Fact]
 	public void ShotRaceCoinsGoToWhoTookTheMostAndTiesAllWin(){
+		// A coin under trex before any objective, through a first frame long enough for several
+		// physics steps.
+		Load("Arena");
+		GameObject first = (GameObject)UnityEngine.Object.Instantiate(Get<ShotRaceObiettivoHandler>("obiettivoHandlers").coinPrefab);
+		first.transform.position = GameObject.Find("trex").transform.position;
+		Assert.DoesNotContain("NullReferenceException", Printed(() => Engine.Step(0.1f)));
+
 		GameHandler gh = Arena<ShotRaceObiettivoHandler>();
 		GameObject[] coins = GameObject.FindGameObjectsWithTag("coin");
-		Take("trex", coins[0]);
+		GameObject.Find("trex").transform.position = coins[0].transform.position;
+		Engine.Step(FRAME);
+		// Pressed in a frame too short for a physics step: the next step takes the coin.
+		Input.Press("Firetrex");
+		Engine.Step(FRAME / 2);
+		Engine.Step(FRAME / 2);
 		Take("polpo", coins[5]);
 		PlayerModel trex = Get<PlayerModel>("trex");
 		Assert.Equal(1, trex.oggettiPresi);
@@ -217,7 +232,7 @@ public class GameTests {
 		Engine.Step(FRAME);
 		Assert.Equal("(0.0, 0.0, 0.0)", Get<Transform>("victory_polpo").position.ToString());
 		Assert.NotEqual("(0.0, 0.0, 0.0)", Get<Transform>("victory_trex").position.ToString());
-		Click(400, 100);
+		Click(400, 480);
 		Assert.Equal("Tutorial", Application.loadedLevelName);
 		Assert.Null(GameObject.FindGameObjectWithTag("scriptToPreservare"));
 	}

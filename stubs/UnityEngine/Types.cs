@@ -89,6 +89,10 @@ namespace UnityEngine {
 		public static float Abs(float f) {
 			return Math.Abs(f);
 		}
+
+		public static float Max(float a, float b) {
+			return Math.Max(a, b);
+		}
 	}
 
 	/// <summary>Draws from one generator, which the host can seed.</summary>
