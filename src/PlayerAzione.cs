@@ -34,7 +34,6 @@ public class PlayerAzione : MonoBehaviour {
 	
 	private bool faiTimer2;
 	private float tempoAnimazione2;
-	private float actionTimer;
 
 	private Animator animator;
 
@@ -86,7 +85,7 @@ public class PlayerAzione : MonoBehaviour {
 
 				faiTimer2 = true;
 				
-				tempoAnimazione2 = T_ANIM;
+				tempoAnimazione2 = T_ANIM_2;
 				AudioSource.PlayClipAtPoint(plSc.dash,transform.position);
 
 				animator.SetBool(nome + Direzione.DashLeft,true);
@@ -154,7 +153,7 @@ public class PlayerAzione : MonoBehaviour {
 	public int getObiettivoCorrente(){
 		Obiettivo ob =  gmHandler.getObCorrente ();
 		// Returns -1 when no objective is active yet.
-		return (ob != null) ? ob.id : ((int)-1);
+		return (ob != null) ? ob.id : -1;
 	}
 	
 }
