@@ -29,10 +29,10 @@ public class DamageStateHelper : MonoBehaviour {
 	}
 
 
-	private void setMovementTo(bool _bool){
-		gameObject.GetComponent<PlayerAzione> ().enabled = _bool;
-		gameObject.GetComponent<PlayerMovimentoScript> ().enabled = _bool;
-		gameObject.GetComponent<JumpHelper> ().enabled = _bool;
+	private void setMovementTo(bool canMove){
+		gameObject.GetComponent<PlayerAzione> ().enabled = canMove;
+		gameObject.GetComponent<PlayerMovimentoScript> ().enabled = canMove;
+		gameObject.GetComponent<JumpHelper> ().enabled = canMove;
 	}
 	void Update(){
 		if (isDamaging) {

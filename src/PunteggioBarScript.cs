@@ -18,7 +18,7 @@ public class PunteggioBarScript : MonoBehaviour {
 	public GameObject polpoIcon;
 	public GameObject overlayer;
 	
-	private GUITexture overlayrTexture;
+	private GUITexture overlayerTexture;
 	private GUITexture nonninaBarTexture;
 	private GUITexture trexBarTexture;
 	private GUITexture polpoBarTexture;
@@ -37,7 +37,7 @@ public class PunteggioBarScript : MonoBehaviour {
 		nonninaBarTexture = nonninaBar.GetComponent<GUITexture>();
 		polpoBarTexture = polpoBar.GetComponent<GUITexture>();
 		trexBarTexture = trexBar.GetComponent<GUITexture>();
-		overlayrTexture = overlayer.GetComponent<GUITexture>();
+		overlayerTexture = overlayer.GetComponent<GUITexture>();
 	}
 	
 	public void Start () {
@@ -51,8 +51,8 @@ public class PunteggioBarScript : MonoBehaviour {
 		polpoBar.transform.position = new Vector3(punteggioBarMaxBoundsViewPort.x, punteggioBarMaxBoundsViewPort.y,0);
 		polpoBar.transform.localScale = new Vector3(punteggioBarMaxBoundsViewPort.width, punteggioBarMaxBoundsViewPort.height, 1);
 		//***********4 overlayer*************
-		overlayrTexture.transform.position = new Vector3(punteggioBarMaxBoundsViewPort.x, punteggioBarMaxBoundsViewPort.y,0);
-		overlayrTexture.transform.localScale = new Vector3(punteggioBarMaxBoundsViewPort.width, punteggioBarMaxBoundsViewPort.height, 1);
+		overlayerTexture.transform.position = new Vector3(punteggioBarMaxBoundsViewPort.x, punteggioBarMaxBoundsViewPort.y,0);
+		overlayerTexture.transform.localScale = new Vector3(punteggioBarMaxBoundsViewPort.width, punteggioBarMaxBoundsViewPort.height, 1);
 		
 		
 		// Full bar width in pixels; a score equal to pointsToWin fills exactly this many.

@@ -5,7 +5,7 @@ public class TsnunamiMove : MonoBehaviour {
 	private float b;
 	private float c;
 	private bool isWaving;
-	private float y;
+	private float t;
 	
 	private Vector3 initialPosition;
 	
@@ -23,14 +23,14 @@ public class TsnunamiMove : MonoBehaviour {
 		// compute coefficient before wave
 		b = -a*animationSpeed;
 		c = 0;
-		y = 0;
+		t = 0;
 	}
 	
 	void Update () {
 		if(isWaving){
-			if(y <= animationSpeed){
-				gameObject.transform.position = new Vector3(a*y*y+b*y+c + initialPosition.x, gameObject.transform.position.y, gameObject.transform.position.z);
-				y += Time.deltaTime;
+			if(t <= animationSpeed){
+				gameObject.transform.position = new Vector3(a*t*t+b*t+c + initialPosition.x, gameObject.transform.position.y, gameObject.transform.position.z);
+				t += Time.deltaTime;
 			}else{
 				isWaving = false;
 			}
